@@ -188,9 +188,7 @@ public class map : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		// The division is on ints before the float assignment, so an odd iconSize rounds down: 11
-		// gives 5, not 5.5.
-		this.iconHalfSize = this.iconSize / 2;
+		this.iconHalfSize = this.iconSize / 2f;
 	}
 	
 	public virtual void Start()

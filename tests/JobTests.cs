@@ -86,6 +86,10 @@ public class JobTests
 		minimap.Update();
 		minimap.OnGUI();
 		Assert.Equal(("Box", new Rect(5f, 20f, 10f, 10f), ""), GUI.calls[1]);
+		minimap.iconSize = 11;
+		minimap.Update();
+		minimap.OnGUI();
+		Assert.Equal(new Rect(4.5f, 19.5f, 11f, 11f), GUI.calls[3].rect);
 	}
 
 	[Fact]
