@@ -323,17 +323,17 @@ public class AdmobInterstitial : MonoBehaviour
 	public virtual void Awake()
 	{
 		AdmobInterstitial.s_Controller = this;
-		AdmobInterstitial.jo = new AndroidJavaObject("com.example.googleplayplugin.playads", new object[0]);
-		AdmobInterstitial.jo.Call("playintads", new object[]{AdmobInterstitial.InterUnit_Id});
+		AdmobInterstitial.jo = new AndroidJavaObject("com.example.googleplayplugin.playads");
+		AdmobInterstitial.jo.Call("playintads", AdmobInterstitial.InterUnit_Id);
 	}
 	
 	public virtual void Update()
 	{
 		// adPending makes this display at most once per instance, even while an ad stays loaded.
-		if (AdmobInterstitial.jo.Call<bool>("isInterstitialLoaded", new object[0]) && this.adPending)
+		if (AdmobInterstitial.jo.Call<bool>("isInterstitialLoaded") && this.adPending)
 		{
 			this.adPending = false;
-			AdmobInterstitial.jo.Call("displayInterstitial", new object[0]);
+			AdmobInterstitial.jo.Call("displayInterstitial");
 		}
 	}
 }
