@@ -5,9 +5,9 @@ using UnityEngine;
 using Xunit;
 
 // One class: the tests run one at a time over static state.
-public class JobTests
+public class ScriptTests
 {
-	public JobTests()
+	public ScriptTests()
 	{
 		Time.deltaTime = 0.1f;
 		Screen.width = 1024;
